@@ -1,0 +1,24 @@
+using System.Runtime.InteropServices;
+using UnityEngine;
+
+public class WiiUDuplicateSound
+{
+	[DllImport("DuplicateSound", EntryPoint = "DuplicateSound_Init")]
+	private static extern void DuplicateSound_Init();
+
+	public static void StartDuplicatingSoundToGamePad()
+	{
+		if (!WiiUDuplicateSound.initialized)
+		{
+			// Runs only when the flag is unset; setting it afterwards means a throwing init is
+			// retried next call.
+			WiiUDuplicateSound.DuplicateSound_Init();
+			WiiUDuplicateSound.initialized = true;
+		}
+	}
+
+	/// <summary>
+	/// Not synchronized, so concurrent first calls could both reach the native init.
+	/// </summary>
+	private static bool initialized;
+}
