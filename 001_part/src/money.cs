@@ -4,6 +4,15 @@ using UnityEngine;
 [Serializable]
 public partial class money : MonoBehaviour
 {
+    public Texture quk1;
+    public Texture quk2;
+    public Texture quk3;
+    public Texture quk4;
+    public Texture quk5;
+    public Texture quk6;
+    public Texture quk7;
+    public float counter;
+
     public money()
     {
     }

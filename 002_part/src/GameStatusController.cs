@@ -29,6 +29,7 @@ public class GameStatusController : MonoBehaviour
 		void Start ()
 		{
 				WiiUCore.gamePad1Source = WiiUGamePadDevice.DRC;
+				WiiUDuplicateSound.StartDuplicatingSoundToGamePad ();
 				// Enemy sway and ObjectAnimator steps are per frame, so their speed depends on
 				// this rate.
 				Application.targetFrameRate = 30;

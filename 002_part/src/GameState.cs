@@ -1,0 +1,8 @@
+public enum GameState
+{
+	Menu,
+	Game,
+	Dead,
+	Credits,
+	size
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class SoundEffectPlayerController : MonoBehaviour
+{
+	public void playSound ()
+	{
+		GetComponent<AudioSource> ().Play ();
+	}
+}
