@@ -137,7 +137,7 @@ public static class Host
 		enemyController.moneyToGive = 250;
 		enemyController.healthBar = Make ("Health Bar", true, enemyController.gameObject);
 		GameObject spawner = Make ("Spawner", false);
-		spawner.transform.position = new Vector3 (0, 0, 30);
+		spawner.transform.position = new Vector3 (10, 0, 30);
 		status.spawner = spawner.AddComponent<spawn> ();
 		status.spawner.enemy = enemy;
 		status.gameSceneObjects = new[] { spawner };

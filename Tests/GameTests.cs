@@ -100,7 +100,8 @@ public class GameTests
 		Vector3 player = Host.status.fpsPlayer.transform.position;
 		float distance = Vector3.Distance (enemy.position, player);
 		Assert.Contains ("enemies=2", Host.Run ("wait 90"));
-		Assert.True (Vector3.Distance (enemy.position, player) < distance - 5);
+		// ENEMY_SPEED 2 for 3 seconds, straight at the player
+		Assert.InRange (distance - Vector3.Distance (enemy.position, player), 5.9f, 6.1f);
 
 		Host.status.spawner.removeAllEnemies ();
 		Assert.Contains ("enemies=0", Host.Run (""));
