@@ -133,7 +133,6 @@ namespace UnityEngine
 		}
 
 		public Vector3 right => rotation * Vector3.right;
-		public Vector3 forward => rotation * Vector3.forward;
 
 		public void Translate (Vector3 translation) => position += rotation * translation;
 

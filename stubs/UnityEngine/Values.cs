@@ -27,7 +27,6 @@ namespace UnityEngine
 			this.z = z;
 		}
 
-		public static Vector3 zero => new Vector3 (0, 0, 0);
 		public static Vector3 right => new Vector3 (1, 0, 0);
 		public static Vector3 forward => new Vector3 (0, 0, 1);
 
@@ -120,7 +119,7 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width = 1280, height = 720;
+		public static int height = 720;
 	}
 
 	public static class Input
