@@ -15,9 +15,10 @@ public class GameTests
 		Host.Run ("");
 	}
 
-	// Waits for the first enemy to spawn and start, and checks the powerup that it carries.
-	static EnemyController FirstEnemy (int powerup)
+	// Starts a round with the seed, waits for the first enemy to spawn and start, and checks the powerup that it carries.
+	static EnemyController FirstEnemy (int seed, int powerup)
 	{
+		StartGame (seed);
 		Host.Run ("wait 95");
 		EnemyController enemy = Host.Enemies () [0];
 		Assert.Equal (powerup, enemy.getPowerup ());
@@ -110,15 +111,13 @@ public class GameTests
 	[Fact]
 	public void KilledEnemyPaysItsMoneyOrAThousandWithTheMoneyPowerupAndLeaves ()
 	{
-		StartGame (0);
-		EnemyController enemy = FirstEnemy (-1);
+		EnemyController enemy = FirstEnemy (0, -1);
 		GameObject parent = enemy.transform.parent.gameObject;
 		Assert.Contains ("score=100 money=250 enemies=0", Host.Run ("hit 100"));
 		Assert.False (enemy);
 		Assert.False (parent);
 
-		StartGame (3);
-		FirstEnemy (2);
+		FirstEnemy (3, 2);
 		Assert.Contains ("score=100 money=1000 enemies=0", Host.Run ("hit 100"));
 		Assert.Contains ("moneyShown=yes", Host.Run (""));
 		Assert.Contains ("moneyShown=no", Host.Run ("wait 60"));
@@ -127,8 +126,7 @@ public class GameTests
 	[Fact]
 	public void SlowPowerupHalvesTimeWithItsMusicForPowerupTime ()
 	{
-		StartGame (16);
-		FirstEnemy (1);
+		FirstEnemy (16, 1);
 		Assert.Contains ("timeScale=0.5 music=stopped powerupMusic=playing", Host.Run ("hit 100"));
 		Assert.Contains ("timeScale=0.5", Host.Run ("wait 590"));
 		Assert.Contains ("timeScale=1 music=playing powerupMusic=stopped", Host.Run ("wait 15"));
@@ -137,8 +135,7 @@ public class GameTests
 	[Fact]
 	public void ReloadPowerupLastsUntilTheNextRoundResetsIt ()
 	{
-		StartGame (1);
-		FirstEnemy (0);
+		FirstEnemy (1, 0);
 		Assert.Contains ("reload=on", Host.Run ("hit 100"));
 		Host.Run ("die");
 		Host.Run ("plus");
