@@ -118,8 +118,8 @@ public static class Host
 		moneyAnim = Make ("Money Animation");
 		moneyAnim.AddComponent<Renderer> ().material = new Material ();
 		var m = moneyAnim.AddComponent<money> ();
-		m.quk1 = new Texture (); m.quk2 = new Texture (); m.quk3 = new Texture (); m.quk4 = new Texture ();
-		m.quk5 = new Texture (); m.quk6 = new Texture (); m.quk7 = new Texture ();
+		m.frame1 = new Texture (); m.frame2 = new Texture (); m.frame3 = new Texture (); m.frame4 = new Texture ();
+		m.frame5 = new Texture (); m.frame6 = new Texture (); m.frame7 = new Texture ();
 
 		status.fpsPlayer = Make ("!!!FPS Player");
 		status.pc = status.fpsPlayer.AddComponent<PlayerController> ();
