@@ -124,7 +124,7 @@ public class EnemyController : MonoBehaviour
 						// particleCount is never changed here, so this cap holds only if other
 						// code updates the shared counter.
 						if (particleCount < particleMax) {
-								GameObject particleClone = (GameObject)Instantiate (particle, transform.position, Quaternion.identity);
+								Instantiate (particle, transform.position, Quaternion.identity);
 						}
 				}
 		}

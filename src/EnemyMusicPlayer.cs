@@ -13,7 +13,7 @@ public class EnemyMusicPlayer : MonoBehaviour
 	
 	private void Start()
 	{
-		musicPlayer = (GameObject)GameObject.Find ("MusicPlayer");
+		musicPlayer = GameObject.Find ("MusicPlayer");
 		MPAudioSource = musicPlayer.GetComponent<AudioSource>();
 		
 		audioSource = this.gameObject.GetComponent<AudioSource>();

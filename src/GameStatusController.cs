@@ -83,9 +83,9 @@ public class GameStatusController : MonoBehaviour
 
 		public void toggleJumpAbility (bool input)
 		{
-				FPSRigidBodyWalker raidBodyWalker = fpsPlayer.GetComponent<FPSRigidBodyWalker> ();
-				if (raidBodyWalker != null)
-						raidBodyWalker.grounded = input;
+				FPSRigidBodyWalker rigidBodyWalker = fpsPlayer.GetComponent<FPSRigidBodyWalker> ();
+				if (rigidBodyWalker != null)
+						rigidBodyWalker.grounded = input;
 		}
 
 		// switches the game state

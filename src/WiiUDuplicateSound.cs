@@ -8,12 +8,12 @@ public class WiiUDuplicateSound
 
 	public static void StartDuplicatingSoundToGamePad()
 	{
-		if (!WiiUDuplicateSound.initialized)
+		if (!initialized)
 		{
 			// Runs only when the flag is unset; setting it afterwards means a throwing init is
 			// retried next call.
-			WiiUDuplicateSound.DuplicateSound_Init();
-			WiiUDuplicateSound.initialized = true;
+			DuplicateSound_Init();
+			initialized = true;
 		}
 	}
 
