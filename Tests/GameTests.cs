@@ -83,11 +83,14 @@ public class GameTests
 	{
 		StartGame (0);
 		GameObject score = GameObject.Find ("Score");
-		score.transform.localScale = new Vector3 (4, 3, 1);
+		score.transform.localScale = new Vector3 (3.5f, 2.5f, 1);
+		score.transform.rotation = Quaternion.Euler (-0.25f, -0.25f, 0);
 		score.GetComponent<GUIText> ().fontSize = 40;
 		Host.Run ("wait 8");
 		Assert.Equal (1, score.transform.localScale.x);
 		Assert.Equal (1, score.transform.localScale.y);
+		Assert.InRange ((score.transform.rotation.eulerAngles.x + 0.01f) % 360, 0, 0.02f);
+		Assert.InRange ((score.transform.rotation.eulerAngles.y + 0.01f) % 360, 0, 0.02f);
 		Assert.Equal (32, score.GetComponent<GUIText> ().fontSize);
 	}
 

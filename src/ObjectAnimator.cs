@@ -28,44 +28,43 @@ public class ObjectAnimator : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Moves a fixed 1.0 unit per frame without clamping, so an offset that is not a whole
-		// number of steps jumps past the rest value and back each frame.
+		// Moves up to 1.0 unit per frame and stops on the rest value.
 		if (transform.localScale.x < initScale.x) {
-		transform.localScale = new Vector3(transform.localScale.x + SCALE_ANIM_SPEED, transform.localScale.y, transform.localScale.z);                                                             
+		transform.localScale = new Vector3(Mathf.MoveTowards(transform.localScale.x, initScale.x, SCALE_ANIM_SPEED), transform.localScale.y, transform.localScale.z);                                                             
 		}
 		if (transform.localScale.x > initScale.x) {
-		transform.localScale = new Vector3(transform.localScale.x - SCALE_ANIM_SPEED, transform.localScale.y, transform.localScale.z);                                                             
+		transform.localScale = new Vector3(Mathf.MoveTowards(transform.localScale.x, initScale.x, SCALE_ANIM_SPEED), transform.localScale.y, transform.localScale.z);                                                             
 		}
 		if (transform.localScale.y < initScale.y) {
-		transform.localScale = new Vector3(transform.localScale.x, transform.localScale.y + SCALE_ANIM_SPEED, transform.localScale.z);                                                             
+		transform.localScale = new Vector3(transform.localScale.x, Mathf.MoveTowards(transform.localScale.y, initScale.y, SCALE_ANIM_SPEED), transform.localScale.z);                                                             
 		}
 		if (transform.localScale.y > initScale.y) {
-		transform.localScale = new Vector3(transform.localScale.x, transform.localScale.y - SCALE_ANIM_SPEED, transform.localScale.z);                                                             
+		transform.localScale = new Vector3(transform.localScale.x, Mathf.MoveTowards(transform.localScale.y, initScale.y, SCALE_ANIM_SPEED), transform.localScale.z);                                                             
 		}
-		// Euler angles read back in 0..360, so an angle just below zero reads near 360 and is
-		// stepped the long way around.
+		// Euler angles read back in 0..360, so an angle just below zero reads near 360; it is
+		// stepped the short way around.
 		if (transform.rotation.eulerAngles.x < initRotation.x) {
 		transform.rotation = Quaternion.Euler( 
-								transform.rotation.eulerAngles.x + ROT_ANIM_SPEED,
+								Mathf.MoveTowardsAngle(transform.rotation.eulerAngles.x, initRotation.x, ROT_ANIM_SPEED),
 		                        transform.rotation.eulerAngles.y,
 		                        transform.rotation.eulerAngles.z );
 		}
 		if (transform.rotation.eulerAngles.x > initRotation.x) {
 		transform.rotation = Quaternion.Euler( 
-								transform.rotation.eulerAngles.x - ROT_ANIM_SPEED,
+								Mathf.MoveTowardsAngle(transform.rotation.eulerAngles.x, initRotation.x, ROT_ANIM_SPEED),
 		                        transform.rotation.eulerAngles.y,
 		                        transform.rotation.eulerAngles.z );
 		}
 		if (transform.rotation.eulerAngles.y < initRotation.y) {
 		transform.rotation = Quaternion.Euler( 
 								transform.rotation.eulerAngles.x,
-		                        transform.rotation.eulerAngles.y + ROT_ANIM_SPEED,
+		                        Mathf.MoveTowardsAngle(transform.rotation.eulerAngles.y, initRotation.y, ROT_ANIM_SPEED),
 		                        transform.rotation.eulerAngles.z );
 		}
 		if (transform.rotation.eulerAngles.y > initRotation.y) {
 		transform.rotation = Quaternion.Euler( 
 								transform.rotation.eulerAngles.x,
-		                        transform.rotation.eulerAngles.y - ROT_ANIM_SPEED,
+		                        Mathf.MoveTowardsAngle(transform.rotation.eulerAngles.y, initRotation.y, ROT_ANIM_SPEED),
 		                        transform.rotation.eulerAngles.z );
 		}
 		// Font size is animated only when a GUIText was found in Start; other objects skip this

@@ -92,6 +92,16 @@ namespace UnityEngine
 		public const float PI = MathF.PI;
 
 		public static float Cos (float f) => MathF.Cos (f);
+
+		public static float MoveTowards (float current, float target, float maxDelta) =>
+			MathF.Abs (target - current) <= maxDelta ? target : current + MathF.Sign (target - current) * maxDelta;
+
+		// Steps the shorter way round the circle, so 359.9 moves up toward 0.
+		public static float MoveTowardsAngle (float current, float target, float maxDelta)
+		{
+			float delta = ((target - current) % 360 + 540) % 360 - 180;
+			return MoveTowards (current, current + delta, maxDelta);
+		}
 	}
 
 	public static class Random
